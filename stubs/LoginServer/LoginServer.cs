@@ -188,7 +188,7 @@ namespace Stubs
         private static string Hash(string saltedPassword)
         {
             using (SHA256 sha = SHA256.Create())
-                return BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(saltedPassword))).Replace("-", "").ToLowerInvariant();
+                return Hex(sha.ComputeHash(Encoding.UTF8.GetBytes(saltedPassword)));
         }
 
         private static string RandomHex(int bytes)
@@ -196,7 +196,12 @@ namespace Stubs
             byte[] random = new byte[bytes];
             using (RandomNumberGenerator generator = RandomNumberGenerator.Create())
                 generator.GetBytes(random);
-            return BitConverter.ToString(random).Replace("-", "").ToLowerInvariant();
+            return Hex(random);
+        }
+
+        private static string Hex(byte[] bytes)
+        {
+            return BitConverter.ToString(bytes).Replace("-", "").ToLowerInvariant();
         }
     }
 }
