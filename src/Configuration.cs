@@ -45,11 +45,11 @@ using System.Xml.Serialization;
         public static Configuration Deserialize(string file)
         {
             XmlSerializer deserializer = new XmlSerializer(typeof(Configuration));
-            StreamReader Reader = File.OpenText(file);
-            Configuration Config = (Configuration)deserializer.Deserialize(Reader);
-            Reader.Close();
-
-            return Config;
+            using (StreamReader Reader = File.OpenText(file))
+            {
+                Configuration Config = (Configuration)deserializer.Deserialize(Reader);
+                return Config;
+            }
         }
      #region Accessors
         // Login Server Settings

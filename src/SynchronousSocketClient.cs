@@ -48,17 +48,19 @@ namespace Colony2Launcher
                 var patchServerIp = Config.PatchServerIP;
                 var patchServerPort = Config.PatchServerPort;
 
+                Socket socket = null;
                 try
                 {
                     IPEndPoint REMOTE_ENDPOINT = new IPEndPoint(IPAddress.Parse(IPAddressString), port);
-                    Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     socket.Connect(REMOTE_ENDPOINT);
                 
                     return socket;
                 }
                 catch
                 {
-                   
+                    if (socket != null)
+                        socket.Close();
                     return null;
                 }
                 
@@ -95,6 +97,8 @@ namespace Colony2Launcher
             byte[] byteData = Builder.Build();
 
             Socket sender = JavaServerConnection();
+            if (sender == null)
+                return false;
 
             // Send the data through the socket.   
             sender.Send(byteData);
@@ -145,6 +149,8 @@ namespace Colony2Launcher
             byte[] byteData = Builder.Build();
 
             Socket sender = JavaServerConnection();
+            if (sender == null)
+                return false;
 
             // Send the data through the socket.   
             sender.Send(byteData);
@@ -179,9 +185,10 @@ namespace Colony2Launcher
             Byte[] bytes = new Byte[512];
             SocketResult result = new SocketResult();
 
+            Socket sender = null;
             try
             {
-                Socket sender = JavaServerConnection();
+                sender = JavaServerConnection();
                 // Send the data through the socket.   
                 sender.Send(byteData);
 
@@ -199,6 +206,8 @@ namespace Colony2Launcher
             }
             catch
             {
+                if (sender != null)
+                    sender.Close();
                 result.success = false;
                 return result;
             }
@@ -232,6 +241,8 @@ namespace Colony2Launcher
             byte[] byteData = Builder.Build();
 
             Socket sender = JavaServerConnection();
+            if (sender == null)
+                return 0;
 
             // Send the data through the socket.   
             sender.Send(byteData);
@@ -281,6 +292,8 @@ namespace Colony2Launcher
             byte[] byteData = Builder.Build();
 
             Socket sender = JavaServerConnection();
+            if (sender == null)
+                return false;
 
             // Send the data through the socket.   
             sender.Send(byteData);
@@ -405,6 +418,8 @@ namespace Colony2Launcher
             byte[] byteData = Builder.Build();
 
             Socket sender = JavaServerConnection();
+            if (sender == null)
+                return "";
 
             // Send the data through the socket.   
             sender.Send(byteData);
@@ -468,6 +483,8 @@ namespace Colony2Launcher
             byte[] byteData = Builder.Build();
 
             Socket sender = JavaServerConnection();
+            if (sender == null)
+                return false;
 
             // Send the data through the socket.   
             sender.Send(byteData);
@@ -516,6 +533,8 @@ namespace Colony2Launcher
             byte[] byteData = Builder.Build();
 
             Socket sender = JavaServerConnection();
+            if (sender == null)
+                return "";
 
             // Send the data through the socket.   
             sender.Send(byteData);
@@ -607,7 +626,7 @@ namespace Colony2Launcher
             } //catch 
             catch (Exception e)
             {
-                MessageBox.Show("Unexpected exception : {0}", e.ToString());
+                MessageBox.Show(String.Format("Unexpected exception : {0}", e.ToString()));
                 return false;
             } //catch 
 
@@ -654,7 +673,7 @@ namespace Colony2Launcher
                     {
                         currentPosition = getPacketPosition(bytes, currentPosition);
                         int stringLength = bytes[currentPosition];
-                        currentPosition = getPacketPosition(bytes, currentPosition);
+                        currentPosition += 1;
                         if (readString(bytes, currentPosition, stringLength) != "")
                         {
                             return true;
@@ -686,7 +705,7 @@ namespace Colony2Launcher
             } //catch 
             catch (Exception e)
             {
-                MessageBox.Show("Unexpected exception : {0}", e.ToString());
+                MessageBox.Show(String.Format("Unexpected exception : {0}", e.ToString()));
                 return false;
             } //catch 
         }//tokenExist
@@ -758,7 +777,7 @@ namespace Colony2Launcher
             } //catch 
             catch (Exception e)
             {
-                MessageBox.Show("Unexpected exception : {0}", e.ToString());
+                MessageBox.Show(String.Format("Unexpected exception : {0}", e.ToString()));
                 return false;
             } //catch 
         }

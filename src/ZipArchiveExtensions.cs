@@ -46,7 +46,8 @@ using System.IO.Compression;
                     continue;
                 }
 
-                entry.ExtractToFile(path, true);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                entry.ExtractToFile(path, overwrite);
             }
         }
     }

@@ -76,6 +76,12 @@ namespace Colony2Launcher.Tests
                 Find<Button>(form, "deleteButton").PerformClick();
                 Assert.Equal("Character deleted", Find<Label>(form, "statusLabel").Text);
                 Assert.True(Find<Panel>(form, "characterPanel").Visible);
+
+                // with the login server out of reach the delete is refused
+                create.PerformClick();
+                Configuration.Serialize("C2Config.xml", new Configuration { LoginServerIP = "127.0.0.1", LoginServerPort = 1 });
+                Find<Button>(form, "deleteButton").PerformClick();
+                Assert.Equal("The server refused to delete the character", Find<Label>(form, "statusLabel").Text);
             }
         }
 

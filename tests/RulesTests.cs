@@ -57,6 +57,13 @@ namespace Colony2Launcher.Tests
             Assert.Equal("text of dir/b.txt", File.ReadAllText(Path.Combine(folder, "dir", "b.txt")));
             Assert.Equal("text of a.txt", File.ReadAllText(Path.Combine(folder, "a.txt")));
             Assert.Equal(new[] { "1/3 a.txt", "2/3 dir/", "3/3 dir/b.txt" }, reports.Select(r => r.Processed + "/" + r.Total + " " + r.CurrentItem));
+
+            // a file whose folder has no entry of its own, and an existing file kept when overwrite is false
+            Zip("new/c.txt").ExtractToDirectory(folder, reports, true);
+            Assert.Equal("text of new/c.txt", File.ReadAllText(Path.Combine(folder, "new", "c.txt")));
+            File.WriteAllText(Path.Combine(folder, "a.txt"), "kept");
+            Assert.Throws<IOException>(() => Zip("a.txt").ExtractToDirectory(folder, reports, false));
+            Assert.Equal("kept", File.ReadAllText(Path.Combine(folder, "a.txt")));
             Directory.Delete(folder, true);
         }
 

@@ -125,11 +125,10 @@ namespace Stubs
                     return accounts.TryGetValue(readString(), out account) ? Reply(String(account.Salt)) : Refuse();
                 case 14: // characterExists
                     return Reply(Boolean(characters.ContainsKey(player)));
-                case 15: // tokenExists: the client reads the length, skips two one-byte fields, then the token
+                case 15: // tokenExists: the player's token, or an empty string
                     string token;
                     tokens.TryGetValue(player, out token);
-                    byte[] found = String(token ?? "");
-                    return Reply(new[] { found[0], (byte)1, (byte)1 }.Concat(found.Skip(1)).ToArray());
+                    return Reply(String(token ?? ""));
                 case 16: // makeToken replaces any token the player had
                     if (!isPlayer)
                         return Refuse();
