@@ -20,8 +20,7 @@ namespace Colony2Launcher
 
         public string readString(byte[] bytes, int strPosition, int strLength)
         {
-            string returnStr = String.Empty;
-            return Encoding.ASCII.GetString(bytes, strPosition, strLength); ;
+            return Encoding.ASCII.GetString(bytes, strPosition, strLength);
         }
         public bool readBoolean(byte[] bytes, int position)
         {
@@ -44,9 +43,6 @@ namespace Colony2Launcher
                 Colony2Launcher.Configuration Config = Colony2Launcher.Configuration.Deserialize("C2Config.xml");
                 IPAddressString = Config.LoginServerIP;
                 port = Config.LoginServerPort;
-
-                var patchServerIp = Config.PatchServerIP;
-                var patchServerPort = Config.PatchServerPort;
 
                 Socket socket = null;
                 try
@@ -346,7 +342,6 @@ namespace Colony2Launcher
         */
         public int getReturnCodePosition(byte[] bytes, int currentPosition)
         {
-            int bytes2 = bytes[0];
             currentPosition = bytes[1] + 1;
             currentPosition += 1;
             return currentPosition;
@@ -363,23 +358,19 @@ namespace Colony2Launcher
             byte arrayPos = bytes[currentPosition];
             if (this.IsBitSet(arrayPos, 0) == true)
             {
-                bytes[currentPosition].ToString();
                 currentPosition += 1;
             }
             else
             {
-                BitConverter.ToInt32(bytes, currentPosition);
                 currentPosition += 4;
             }
             arrayPos = bytes[currentPosition];
             if (this.IsBitSet(arrayPos, 0) == true)
             {
-                bytes[currentPosition].ToString();
                 currentPosition += 1;
             }
             else
             {
-                BitConverter.ToInt32(bytes, currentPosition);
                 currentPosition += 4;
             }
 
