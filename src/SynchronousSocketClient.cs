@@ -355,8 +355,8 @@ namespace Colony2Launcher
         public int getPacketPosition(byte[] bytes, int currentPosition)
         {
             currentPosition += 1;
-            byte arrayPos = bytes[currentPosition];
-            if (this.IsBitSet(arrayPos, 0) == true)
+            byte fieldByte = bytes[currentPosition];
+            if (this.IsBitSet(fieldByte, 0) == true)
             {
                 currentPosition += 1;
             }
@@ -364,8 +364,8 @@ namespace Colony2Launcher
             {
                 currentPosition += 4;
             }
-            arrayPos = bytes[currentPosition];
-            if (this.IsBitSet(arrayPos, 0) == true)
+            fieldByte = bytes[currentPosition];
+            if (this.IsBitSet(fieldByte, 0) == true)
             {
                 currentPosition += 1;
             }
